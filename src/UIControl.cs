@@ -69,19 +69,19 @@ namespace WireframeUI
 				XmlDocument doc = new XmlDocument();
 				doc.LoadXml(xml);
 
-				XmlElement pe = doc.DocumentElement;
-				if (pe == null) {
+				XmlElement plugin = doc.DocumentElement;
+				if (plugin == null) {
 					return;
 				}
 
 				// Attributes are read in order, and a failing conversion stops the rest.
 				// "ClearBackground" must be "True" or "False" in any case. A missing attribute
 				// reads as an empty string, which throws, so the colour also stays black.
-				this.textBoxHotKey.Text = pe.GetAttribute("HotKey");
-				this.checkBoxClear.Checked = Convert.ToBoolean(pe.GetAttribute("ClearBackground"));
+				this.textBoxHotKey.Text = plugin.GetAttribute("HotKey");
+				this.checkBoxClear.Checked = Convert.ToBoolean(plugin.GetAttribute("ClearBackground"));
 				// The colour is stored as a signed ARGB integer. Opaque white is -1, because its
 				// alpha byte sets the sign bit.
-				this.pictureBoxClearColor.BackColor = Color.FromArgb(Convert.ToInt32(pe.GetAttribute("ClearColor")));
+				this.pictureBoxClearColor.BackColor = Color.FromArgb(Convert.ToInt32(plugin.GetAttribute("ClearColor")));
 			}
 			catch
 			{ /* Ignore Exceptions while parsing wrong xml */ }
